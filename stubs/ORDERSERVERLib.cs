@@ -28,7 +28,7 @@ namespace ORDERSERVERLib
 
     public class SalesDepartment : IPersistentObject
     {
-        public DataSet Data;
+        internal DataSet Data;
 
         public string Name
         {

@@ -9,7 +9,7 @@ namespace PRESISTENTCOMLib
     public class DBmanipulator
     {
         // The paths given to SetDbPath, by database name, for the other stand-ins.
-        public static readonly Dictionary<string, string> Paths = new Dictionary<string, string>();
+        internal static readonly Dictionary<string, string> Paths = new Dictionary<string, string>();
 
         public string ApplicationName { get; set; }
 
