@@ -147,6 +147,8 @@ namespace RebuildClientFile
         private void ChooseClientBtn_Click(object sender, EventArgs e)
         {
             this.HistoryList.Items.Clear();
+            this.TransactionList.Items.Clear();
+            this.Messages.Text = "No errors found";
 
             PRESISTENTCOMLib.IPsetItemCol searchResult = null;
 
@@ -174,7 +176,7 @@ namespace RebuildClientFile
                 INVOICEUILib.moved moved = new INVOICEUILib.moved();
                 (moved as UIACTIVEXLib.ISelDialog).ViewModal(this.Party);
 
-                SortedDictionary<DateTime, INVOICESYSTEMLib.IPayTaxDoc> keyValuePairs = new SortedDictionary<DateTime, INVOICESYSTEMLib.IPayTaxDoc>();
+                SortedDictionary<(DateTime, int), INVOICESYSTEMLib.IPayTaxDoc> keyValuePairs = new SortedDictionary<(DateTime, int), INVOICESYSTEMLib.IPayTaxDoc>();
 
                 PRESISTENTCOMLib.IPsetItemCol payTaxDocs = Party.GetTaxDocs();
                 // for every tax doc 
@@ -188,9 +190,9 @@ namespace RebuildClientFile
                         try
                         {
                             // The cast throws when TaxDocDate is not a DateTime, and that is the
-                            // test for a broken document. Documents that share a date replace one
-                            // another, so only the last one read for a date is kept.
-                            keyValuePairs[(DateTime)dt.TaxDocDate] = dt;
+                            // test for a broken document. Documents that share a date keep the
+                            // order they are read in.
+                            keyValuePairs[((DateTime)dt.TaxDocDate, i)] = dt;
 
                         }
                         // if tax doc has errors delete it 
@@ -198,10 +200,10 @@ namespace RebuildClientFile
                         {
                             // The payment is cancelled before the document is deleted, so its
                             // amount leaves the party's balance. Only the first pay paper is
-                            // handled.
+                            // handled, where there is one.
                             var payPaper = dt.GetPayPaper().Item(1) as ORDERSERVERLib.PayPaper;
 
-                            payPaper.CancelPay();
+                            payPaper?.CancelPay();
 
                             Party.DeleteTaxDoc(dt);
                             int index = HistoryList.Items.Add(dt.Name + " " + dt.TaxDocNumber + " " + dt.TaxDocDate);
@@ -210,7 +212,8 @@ namespace RebuildClientFile
                     }
                 }
 
-                double ypoloipo = 0;
+                // The initial balance entered, or 0 where the box holds no number.
+                double.TryParse(this.InitialRemain.Text, out double ypoloipo);
                 int i2 = 0;
                 int k = 0;
                 foreach (var keyValuePair in keyValuePairs)
@@ -269,7 +272,7 @@ namespace RebuildClientFile
                         double remain2 = payPaper.FinancePartyRemain;
                         // The balance is seeded with the running total before each Pay, so each
                         // document builds on the documents dated before it. The first document
-                        // starts from 0.
+                        // starts from the initial balance.
                         this.Party.ypoloipo = ypoloipo;
                         Party.Update();
 

@@ -71,16 +71,25 @@ namespace RebuildClientFile.Tests
 
             // Numbers in date order, then the count of documents without a pay paper.
             IEnumerable<ListViewItem> rows = this.Control<ListView>("TransactionList").Items.Cast<ListViewItem>();
-            Assert.Equal(new[] { "1", "2", "3", "5", "6", "1 Error(s) found" }, rows.Select(row => row.SubItems[row.SubItems.Count > 1 ? 1 : 0].Text));
+            // Receipt 9 shares its date with invoice 3 and follows it.
+            Assert.Equal(new[] { "1", "2", "3", "9", "5", "6", "1 Error(s) found" }, rows.Select(row => row.SubItems[row.SubItems.Count > 1 ? 1 : 0].Text));
             Assert.Equal("Error on " + new DateTime(2026, 4, 1).ToShortDateString() + " Invoice 5 80", this.Control<Label>("Messages").Text);
 
             DataSet saved = new DataSet();
             saved.ReadXml(this.database);
-            Assert.DoesNotContain(saved.Tables["TaxDocs"].Select(), doc => doc["Id"].Equals(13));
+            // Both undated documents are deleted, the one without a pay paper too.
+            Assert.DoesNotContain(saved.Tables["TaxDocs"].Select(), doc => doc["Id"].Equals(13) || doc["Id"].Equals(17));
             // Each paper: its document, the balance before and after, paid; the unpaid one is left as it was.
             string[] papers = saved.Tables["PayPapers"].Select().Select(paper => paper["TaxDocId"] + ": " + paper["PreFinancePartyRemain"] + " " + paper["FinancePartyRemain"] + " " + paper["Paid"]).ToArray();
-            Assert.Equal(new[] { "10: 50 250 True", "11: 0 100 True", "12: 100 50 True", "15: 0 0 False", "20: 0 40 True", "30: 0 -60 True" }, papers);
-            Assert.Equal(250.0, saved.Tables["Parties"].Rows[0]["ypoloipo"]);
+            Assert.Equal(new[] { "10: 50 250 True", "11: 0 100 True", "12: 100 50 True", "15: 0 0 False", "16: 250 230 True", "20: 0 40 True", "30: 0 -60 True" }, papers);
+            Assert.Equal(230.0, saved.Tables["Parties"].Rows[0]["ypoloipo"]);
+
+            // A second rebuild starts from the initial balance entered.
+            this.Control<TextBox>("InitialRemain").Text = "10";
+            this.Search("Papa", "Papadopoulos");
+            saved.Clear();
+            saved.ReadXml(this.database);
+            Assert.Equal(240.0, saved.Tables["Parties"].Rows[0]["ypoloipo"]);
         }
 
         [Fact]
