@@ -63,14 +63,10 @@ namespace RebuildClientFile
 
 
             // These collections are 1-based, so Item(1) is the first item.
-            PRESISTENTCOMLib.IPersistentSet ipfSale = (ORDERSERVERLib.SalesDepartmentFactory)System.
-                Activator.CreateInstance(
-                Type.GetTypeFromCLSID(new Guid("88914920-C99B-11D3-97D9-0000E847A92C"))) as PRESISTENTCOMLib.IPersistentSet;
+            PRESISTENTCOMLib.IPersistentSet ipfSale = new ORDERSERVERLib.SalesDepartmentFactory() as PRESISTENTCOMLib.IPersistentSet;
 
             this.Sale = ipfSale.GetPsetItemCol().Item(1) as ORDERSERVERLib.SalesDepartment;
-            PRESISTENTCOMLib.IPersistentSet psetF = (JOBSLib.JobActivatorFactory)
-                System.Activator.CreateInstance(
-                Type.GetTypeFromCLSID(new Guid("7FE1B2A6-E889-4ECE-BA6E-6A0CAB785731"))) as PRESISTENTCOMLib.IPersistentSet;
+            PRESISTENTCOMLib.IPersistentSet psetF = new JOBSLib.JobActivatorFactory() as PRESISTENTCOMLib.IPersistentSet;
             PRESISTENTCOMLib.IPsetItemCol jobList = psetF.GetPsetItemCol();
             // run jobs according with their priority 
             for (int i = 1; i < 10; i++)
@@ -307,9 +303,7 @@ namespace RebuildClientFile
 
         private PRESISTENTCOMLib.IPsetItemCol LoadPayments()
         {
-            PRESISTENTCOMLib.IPersistentSet persistent = (ORDERSERVERLib.PaymentFactory)System.
-                  Activator.CreateInstance(
-                  Type.GetTypeFromCLSID(new Guid("70768E6D-6D78-4A4C-9F99-92FC38E192BA"))) as PRESISTENTCOMLib.IPersistentSet;
+            PRESISTENTCOMLib.IPersistentSet persistent = new ORDERSERVERLib.PaymentFactory() as PRESISTENTCOMLib.IPersistentSet;
             PRESISTENTCOMLib.IPsetItemCol payments = persistent.GetPsetItemCol();
 
             return payments;

@@ -3,7 +3,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Runtime.InteropServices;
 using PRESISTENTCOMLib;
 
 namespace JOBSLib
@@ -18,7 +17,6 @@ namespace JOBSLib
         int Priority { get; }
     }
 
-    [Guid("7FE1B2A6-E889-4ECE-BA6E-6A0CAB785731")]
     public class JobActivatorFactory : IPersistentSet
     {
         public IPsetItemCol GetPsetItemCol()

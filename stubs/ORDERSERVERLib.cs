@@ -4,7 +4,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Runtime.InteropServices;
 using INVOICESYSTEMLib;
 using PRESISTENTCOMLib;
 
@@ -17,7 +16,6 @@ namespace ORDERSERVERLib
         UpdateMinus
     }
 
-    [Guid("88914920-C99B-11D3-97D9-0000E847A92C")]
     public class SalesDepartmentFactory : IPersistentSet
     {
         public IPsetItemCol GetPsetItemCol()
