@@ -210,7 +210,6 @@ namespace RebuildClientFile
 
                 // The initial balance entered, or 0 where the box holds no number.
                 double.TryParse(this.InitialRemain.Text, out double ypoloipo);
-                int i2 = 0;
                 int k = 0;
                 foreach (var keyValuePair in keyValuePairs)
                 {
@@ -224,17 +223,13 @@ namespace RebuildClientFile
                     item.SubItems.Add(dt.Total.ToString());
                     this.TransactionList.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
                     HistoryList.SelectedIndex = index;
-                    i2++;
                     // A document without a payment paper is counted and skipped, so it does not
                     // change the running total. Messages shows only the last such document.
                     if (payPaper == null)
                     {
                         item.Selected = true;
-                        var ind = item.Index;
-                        DateTime dtm = DateTime.Now;
-                        string res = dt.TaxDocDate.ToString();
-                        // If parsing fails, dtm becomes DateTime.MinValue, not the time set above.
-                        DateTime.TryParse(res, out dtm);
+                        // If parsing fails, dtm is DateTime.MinValue.
+                        DateTime.TryParse(dt.TaxDocDate.ToString(), out DateTime dtm);
                         this.Messages.Text = "Error on " + dtm.ToShortDateString() + " " + dt.Name + " " + dt.TaxDocNumber + " " + dt.Total;
                         k++;
                         continue;
@@ -254,18 +249,11 @@ namespace RebuildClientFile
                         updatepatternRemain = (int)ORDERSERVERLib.FinancePirtyRemainUpdate.UpdateMinus;
                     }
 
-                    double oldpaid = payPaper.PayMoney;
                     // remove old pay from invoice and client remain 
-                    DateTime oldtimeDate = payPaper.IssueDate;
-                    double partyremain = payPaper.GetPreFinancePartyRemain();
-                    double newPartyremain = payPaper.FinancePartyRemain;
                     // A nonzero result leaves the paper as it was, and the running total does not
                     // take in that document.
                     if (payPaper.CancelPay() == 0)
                     {
-                       //store updated remain 
-                        double remain1 = payPaper.GetPreFinancePartyRemain();
-                        double remain2 = payPaper.FinancePartyRemain;
                         // The balance is seeded with the running total before each Pay, so each
                         // document builds on the documents dated before it. The first document
                         // starts from the initial balance.
@@ -280,12 +268,6 @@ namespace RebuildClientFile
                         payPaper.FinancePartyRemain = ypoloipo;
                         payPaper.Update();
                     }
-                   
-
-
-                    payPaper.GetPreFinancePartyRemain();
-
-                    payPaper.FinancePartyRemain.ToString();
                 }
 
                 {

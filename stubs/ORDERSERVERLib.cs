@@ -1,7 +1,6 @@
 // Stand-in for the commerce system's ORDERSERVERLib COM library, the order server: its sales
 // department, the parties (clients and suppliers) and their pay papers, rows of the database
 // that DBmanipulator registered as "OrderServer".
-using System;
 using System.Data;
 using System.Linq;
 using INVOICESYSTEMLib;
@@ -101,11 +100,6 @@ namespace ORDERSERVERLib
         public double PayMoney
         {
             get { return (double)this.Get("PayMoney"); }
-        }
-
-        public DateTime IssueDate
-        {
-            get { return (DateTime)this.Get("IssueDate"); }
         }
 
         // The party's balance after this payment.
