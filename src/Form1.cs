@@ -238,15 +238,15 @@ namespace RebuildClientFile
                     // The direction is taken from the paper's old balances. For example, a
                     // previous balance of 100 and a balance of 150 give UpdatePlus. Equal balances
                     // keep UpdateFalse.
-                    int updatepatternRemain = (int)ORDERSERVERLib.FinancePirtyRemainUpdate.UpdateFalse;
+                    var updatepatternRemain = ORDERSERVERLib.FinancePirtyRemainUpdate.UpdateFalse;
                     if (payPaper.FinancePartyRemain > payPaper.GetPreFinancePartyRemain())
                     {
-                        updatepatternRemain = (int)ORDERSERVERLib.FinancePirtyRemainUpdate.UpdatePlus;
+                        updatepatternRemain = ORDERSERVERLib.FinancePirtyRemainUpdate.UpdatePlus;
                     }
 
                     if (payPaper.FinancePartyRemain < payPaper.GetPreFinancePartyRemain())
                     {
-                        updatepatternRemain = (int)ORDERSERVERLib.FinancePirtyRemainUpdate.UpdateMinus;
+                        updatepatternRemain = ORDERSERVERLib.FinancePirtyRemainUpdate.UpdateMinus;
                     }
 
                     // remove old pay from invoice and client remain 
@@ -260,7 +260,7 @@ namespace RebuildClientFile
                         this.Party.ypoloipo = ypoloipo;
                         Party.Update();
 
-                        payPaper.Pay(Party, dt, (ORDERSERVERLib.FinancePirtyRemainUpdate)updatepatternRemain);
+                        payPaper.Pay(Party, dt, updatepatternRemain);
 
                         // The result carries forward to the next document and is written onto the
                         // paper as its closing balance.
@@ -300,7 +300,7 @@ namespace RebuildClientFile
             {
                 if (pCol.Item(j).Name == paymentName)
                 {
-                    res = (ORDERSERVERLib.Payment)(object)pCol.Item(j);
+                    res = (ORDERSERVERLib.Payment)pCol.Item(j);
                     break;
                 }
 
