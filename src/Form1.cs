@@ -40,7 +40,7 @@ namespace RebuildClientFile
                 // password.
                 withPassword = (int)key.GetValue("WithPassword");
             }
-            catch (Exception ex)
+            catch (Exception)
             { }
             string pswrd;
             if (withPassword == 1)
@@ -85,7 +85,7 @@ namespace RebuildClientFile
                             // same job twice throws, and the error is ignored.
                             this.Jobs.Add(job, job);
                         }
-                        catch (Exception e)
+                        catch (Exception)
                         {
                         }
                     }
@@ -192,7 +192,7 @@ namespace RebuildClientFile
 
                         }
                         // if tax doc has errors delete it 
-                        catch (Exception ee)
+                        catch (Exception)
                         {
                             // The payment is cancelled before the document is deleted, so its
                             // amount leaves the party's balance. Only the first pay paper is
