@@ -160,12 +160,12 @@ namespace RebuildClientFile
                 searchResult = Sale.FindSupplier(val);
             }
 
-            ORDERSUILib.SelAssociateD rlt = new ORDERSUILib.SelAssociateD();
+            ORDERSUILib.SelAssociateD selDialog = new ORDERSUILib.SelAssociateD();
 
             // A result of 1 means a party was chosen. Any other result only writes "Done".
-            if ((rlt as UIACTIVEXLib.ISelDialog).ViewModal(searchResult) == 1)
+            if ((selDialog as UIACTIVEXLib.ISelDialog).ViewModal(searchResult) == 1)
             {
-                this.Party = (rlt as UIACTIVEXLib.ISelDialog).GetSelection() as ORDERSERVERLib.IFinanceParty;
+                this.Party = (selDialog as UIACTIVEXLib.ISelDialog).GetSelection() as ORDERSERVERLib.IFinanceParty;
                 AssociateName.Text = Party.Name;
                 AssociateName.Tag = Party;
 
@@ -210,7 +210,7 @@ namespace RebuildClientFile
 
                 // The initial balance entered, or 0 where the box holds no number.
                 double.TryParse(this.InitialRemain.Text, out double ypoloipo);
-                int k = 0;
+                int errorCount = 0;
                 foreach (var keyValuePair in keyValuePairs)
                 {
                     var dt = keyValuePair.Value;
@@ -231,7 +231,7 @@ namespace RebuildClientFile
                         // If parsing fails, dtm is DateTime.MinValue.
                         DateTime.TryParse(dt.TaxDocDate.ToString(), out DateTime dtm);
                         this.Messages.Text = "Error on " + dtm.ToShortDateString() + " " + dt.Name + " " + dt.TaxDocNumber + " " + dt.Total;
-                        k++;
+                        errorCount++;
                         continue;
                     }
 
@@ -273,7 +273,7 @@ namespace RebuildClientFile
                 {
                 int index = HistoryList.Items.Add("Done");
                 HistoryList.SelectedIndex = index;
-                this.TransactionList.Items.Add(k + " Error(s) found");
+                this.TransactionList.Items.Add(errorCount + " Error(s) found");
                 }
             }
             else
